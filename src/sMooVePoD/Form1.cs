@@ -14,7 +14,7 @@ using System.Net;
 using System.Threading;
 
 using sMooVePoD.Properties;
-using sMooVePoD.Helpers;
+using Helpers;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 
