@@ -569,7 +569,7 @@ namespace sMooVePoD
                 // =================Final Cleanup================
                 if (Cleanup(2, fileCount, true))
                 {
-                    if (processStatus != "cancelled")
+                    if (processStatus != "cancelled" & processStatus != "failed")
                         processStatus = "success";
                 }
                 else

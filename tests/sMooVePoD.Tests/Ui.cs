@@ -25,6 +25,11 @@ namespace sMooVePoD.Tests
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            // mv_encoder's stand-in is found on PATH, as the start command has it.
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs")))
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs", "mv_encoder") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Application.EnableVisualStyles();
         }
 
@@ -86,7 +91,7 @@ namespace sMooVePoD.Tests
                 {
                     Seen.Add(form.Text + ": " + Ui.Get<string>(form, "msgbox_text"));
                     foreach (Control control in form.Controls)
-                        if (control.Text == Answer)
+                        if (control.Text == Answer || (control.Text == "OK" && !form.Controls.Cast<Control>().Any(c => c.Text == Answer)))
                             ((Button)control).PerformClick();
                 }
                 else if (handler != null && form.Modal && handler(form))
