@@ -124,10 +124,6 @@ namespace sMooVePoD
             // The InitializeComponent() call is required for Windows Forms designer support.
             InitializeComponent();
 
-            // if autoUpdate is enabled, check for updates on startup
-            if (Settings.Default.autoUpdate)
-                CheckForUpdatesInitiate(true);
-
             //set up the list sorter for the file list
             FileSorter = new ListViewColumnSorter();
             this.fileList.ListViewItemSorter = FileSorter;
@@ -140,6 +136,10 @@ namespace sMooVePoD
 
             //intialise background threads
             InitializeBackgroundWorkers();
+
+            // if autoUpdate is enabled, check for updates on startup
+            if (Settings.Default.autoUpdate)
+                CheckForUpdatesInitiate(true);
 
             //intialise tray icons
             InitializeTrayIcon();

@@ -33,9 +33,10 @@ namespace sMooVePoD.Tests
             Application.EnableVisualStyles();
         }
 
-        public static Form1 Start()
+        public static Form1 Start(bool autoUpdate = false)
         {
             Settings.Default.Reset();
+            Settings.Default.autoUpdate = autoUpdate;
             Form1 form = new Form1();
             form.Show();
             Application.DoEvents();
