@@ -168,6 +168,8 @@ namespace sMooVePoD.Tests
             Settings.Default.replaceSpacesWith = "_";
             Settings.Default.Reload();
             Assert.Equal("-", Settings.Default.replaceSpacesWith);
+            Assert.Equal("mplayer", Settings.Default.mplayerLoc);
+            Assert.True(Settings.Default.runSox);
         }
 
         [Fact]

@@ -15,6 +15,15 @@ namespace sMooVePoD.Properties
             get { return defaultInstance; }
         }
 
+        // Mono's settings provider writes a value that was only read from its default as empty;
+        // assigning each value again makes it write the value itself.
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+                value.PropertyValue = value.PropertyValue;
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("mplayer")]
         public string mplayerLoc
