@@ -68,6 +68,28 @@ namespace sMooVePoD.Tests
         }
 
         [Fact]
+        public void BrowseListsTheChosenFileAndRemembersItsFolder()
+        {
+            string folder = Path.Combine(Ui.Home, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "e f.avi"), "");
+            Dialogs dialogs = new Dialogs(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = Path.Combine(folder, "e f.avi");
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                return false;
+            });
+            Get<Button>("filelistBrowseButton").PerformClick();
+            dialogs.Dispose();
+
+            Assert.Equal(new[] { "e f.avi" }, Column(0));
+            Assert.Equal(new[] { "Waiting..." }, Column(1));
+            Assert.Equal(new[] { folder + "/e f.avi" }, Column(2));
+            Assert.True(Get<Button>("startButton").Enabled);
+            Assert.Equal(folder + "/", Settings.Default.lastDir);
+        }
+
+        [Fact]
         public void ColumnClicksSortAndMoveTheArrow()
         {
             ListView fileList = Get<ListView>("fileList");
