@@ -31,7 +31,7 @@ namespace sMooVePoD.Tests
             form.Dispose();
         }
 
-        // A two second clip of coloured frames with a tone, made by mencoder from frames drawn here.
+        // A clip of coloured frames at 10 fps with a tone, made by mencoder from frames drawn here.
         private string MakeVideo(string name, int frameCount = 20)
         {
             string frames = Path.Combine(dir, "frames");
@@ -63,13 +63,6 @@ namespace sMooVePoD.Tests
                 process.StandardError.ReadToEnd();
                 process.WaitForExit();
             }
-        }
-
-        private void Add(params string[] paths)
-        {
-            ListView fileList = Ui.Get<ListView>(form, "fileList");
-            DataObject data = new DataObject(DataFormats.FileDrop, paths);
-            Ui.Call(form, "fileList_DragDrop", fileList, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         private string Status(int row)
@@ -116,7 +109,7 @@ namespace sMooVePoD.Tests
         {
             string first = MakeVideo("clip.avi");
             string second = MakeVideo("my clip.avi");
-            Add(first, second);
+            Ui.Drop(form, first, second);
 
             Dialogs dialogs = Convert();
 
@@ -136,7 +129,7 @@ namespace sMooVePoD.Tests
             Convert();
             Assert.Contains(first + Environment.NewLine + "has already been converted.", Log);
         }
-    
+
         [Fact]
         public void OutputFolderSpacesReplacedThenCopiedOrMoved()
         {
@@ -152,13 +145,13 @@ namespace sMooVePoD.Tests
             Settings.Default.copyMvpdDir = copies;
             string video = MakeVideo("my clip.avi");
 
-            Add(video);
+            Ui.Drop(form, video);
             Convert();
             Assert.Equal(File.ReadAllBytes(Path.Combine(output, "my_clip.mvpd")), File.ReadAllBytes(Path.Combine(copies, "my_clip.mvpd")));
 
             File.Delete(Path.Combine(copies, "my_clip.mvpd"));
             Settings.Default.moveMvpd = true;
-            Add(video);
+            Ui.Drop(form, video);
             Convert();
             Assert.False(File.Exists(Path.Combine(output, "my_clip.mvpd")));
             Assert.True(File.Exists(Path.Combine(copies, "my_clip.mvpd")));
@@ -168,7 +161,7 @@ namespace sMooVePoD.Tests
         [Fact]
         public void AbortDuringAStepCancelsAndCleansUp()
         {
-            Add(MakeVideo("long.avi", 600));
+            Ui.Drop(form, MakeVideo("long.avi", 600));
             BackgroundWorker worker = Ui.Get<BackgroundWorker>(form, "processWorker");
             Ui.Get<Button>(form, "startButton").PerformClick();
             Ui.Pump(() => Status(0) == "Converting frames...");
@@ -185,7 +178,7 @@ namespace sMooVePoD.Tests
         public void AMissingProgramFailsTheFileAndShowsTheError()
         {
             Settings.Default.soxLoc = Path.Combine(dir, "no-such-sox");
-            Add(MakeVideo("clip.avi"));
+            Ui.Drop(form, MakeVideo("clip.avi"));
 
             Dialogs dialogs = Convert();
 
@@ -201,7 +194,7 @@ namespace sMooVePoD.Tests
             Settings.Default.debugMode = true;
             Settings.Default.runFreespaceCheck = false;
             Settings.Default.logErrors = true;
-            Add(MakeVideo("clip.avi"));
+            Ui.Drop(form, MakeVideo("clip.avi"));
 
             Convert();
 
@@ -219,7 +212,7 @@ namespace sMooVePoD.Tests
             // 100000 x 100000 pixels a frame need far more room than any disk here has.
             Settings.Default.widthBoxText = "100000";
             Settings.Default.heightBoxText = "100000";
-            Add(MakeVideo("clip.avi"));
+            Ui.Drop(form, MakeVideo("clip.avi"));
 
             Dialogs dialogs = Convert(new Dialogs { Answer = "Abort" });
             Assert.StartsWith("Not enough disk space to continue.: This operation requires approximately ", dialogs.Seen[0]);

@@ -22,12 +22,6 @@ namespace sMooVePoD.Tests
             return Ui.Get<T>(form, field);
         }
 
-        private void Drop(params string[] paths)
-        {
-            DataObject data = new DataObject(DataFormats.FileDrop, paths);
-            Ui.Call(Get<ListView>("fileList"), "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-        }
-
         private string[] Column(int column)
         {
             return Get<ListView>("fileList").Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
@@ -51,7 +45,7 @@ namespace sMooVePoD.Tests
             Assert.Equal(DragDropEffects.Copy, enter.Effect);
             Assert.False(start.Enabled);
 
-            Drop("/v/a.avi", "/v/b c.avi", "/v/d.avi");
+            Ui.Drop(form, "/v/a.avi", "/v/b c.avi", "/v/d.avi");
             Assert.Equal(new[] { "a.avi", "b c.avi", "d.avi" }, Column(0));
             Assert.Equal(new[] { "Waiting...", "Waiting...", "Waiting..." }, Column(1));
             Assert.Equal(new[] { "/v/a.avi", "/v/b c.avi", "/v/d.avi" }, Column(2));
@@ -93,7 +87,7 @@ namespace sMooVePoD.Tests
         public void ColumnClicksSortAndMoveTheArrow()
         {
             ListView fileList = Get<ListView>("fileList");
-            Drop("/v/b.avi", "/v/a.avi", "/w/c.avi");
+            Ui.Drop(form, "/v/b.avi", "/v/a.avi", "/w/c.avi");
 
             Ui.Call(fileList, "OnColumnClick", new ColumnClickEventArgs(0));
             Assert.Equal(new[] { "a.avi", "b.avi", "c.avi" }, Column(0));
@@ -239,7 +233,7 @@ namespace sMooVePoD.Tests
             string notAVideo = Path.Combine(Ui.Home, Guid.NewGuid().ToString("N") + ".avi");
             File.WriteAllText(notAVideo, "not a video");
             Settings.Default.workingDir = Ui.Home + "/";
-            Drop(notAVideo);
+            Ui.Drop(form, notAVideo);
             BackgroundWorker worker = Get<BackgroundWorker>("processWorker");
             Dialogs dialogs = new Dialogs();
             Get<Button>("startButton").PerformClick();

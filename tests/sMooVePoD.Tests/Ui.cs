@@ -53,6 +53,13 @@ namespace sMooVePoD.Tests
             return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        // Drops the files onto the list, as a drag and drop from a file manager does.
+        public static void Drop(Form1 form, params string[] paths)
+        {
+            DataObject data = new DataObject(DataFormats.FileDrop, paths);
+            Call(Get<ListView>(form, "fileList"), "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
         public static void Pump(Func<bool> until, int seconds = 120)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
