@@ -828,7 +828,6 @@ namespace sMooVePoD
             programArgs.Add("-nosound");
             programArgs.Add("-vf scale=" + outputWidth + ":-2,expand=" + outputWidth + ":"
                 + outputHeight + ",format=bgr16");
-            programArgs.Add(filePath);
             programArgs.Add("-o temp.avi");
             string appArgs = ArgsWrangler.FormatArgs(programArgs);
 
@@ -1229,7 +1228,7 @@ namespace sMooVePoD
                 Cleanup(2, 0, false);
                 SetStatus("Ready...");
             }
-            else if ((string)data.Result == "failed")
+            else if (data.Error != null || (string)data.Result == "failed")
             {
                 AddFailedLine();
                 ShowError("Process failed!  See log for details.",

@@ -125,6 +125,8 @@ namespace sMooVePoD.Tests
             Assert.Equal("Finished", Status(0));
             Assert.Equal("Finished", Status(1));
             Assert.Empty(Directory.GetFileSystemEntries(work));
+            // mencoder is handed the input once, quoted.
+            Assert.Contains(",format=bgr16 -o temp.avi", Log);
 
             Convert();
             Assert.Contains(first + Environment.NewLine + "has already been converted.", Log);
@@ -175,10 +177,11 @@ namespace sMooVePoD.Tests
         }
 
         [Fact]
-        public void AMissingProgramFailsTheFileAndShowsTheError()
+        public void AMissingProgramOrInputFailsTheFileAndShowsTheError()
         {
             Settings.Default.soxLoc = Path.Combine(dir, "no-such-sox");
-            Ui.Drop(form, MakeVideo("clip.avi"));
+            string video = MakeVideo("clip.avi");
+            Ui.Drop(form, video);
 
             Dialogs dialogs = Convert();
 
@@ -186,6 +189,11 @@ namespace sMooVePoD.Tests
             Assert.Equal(new[] { "sMooVePoD - Process Failed: Process failed!  See log for details." }, dialogs.Seen);
             Assert.Contains("could not be started.  Process cannot continue.", Log);
             Assert.False(File.Exists(Path.Combine(dir, "clip.mvpd")));
+
+            // An input removed after it was added fails the run the same way.
+            File.Delete(video);
+            dialogs = Convert();
+            Assert.Equal(new[] { "sMooVePoD - Process Failed: Process failed!  See log for details." }, dialogs.Seen);
         }
 
         [Fact]
@@ -202,7 +210,7 @@ namespace sMooVePoD.Tests
             Assert.Contains("Skipping disk usage estimate...", Log);
             Assert.DoesNotContain("Checking available disk space...", Log);
             RichTextBox outputBox = Ui.Get<RichTextBox>(form, "outputBox");
-            outputBox.Select(Log.IndexOf("No audio encoder"), 5);
+            outputBox.Select(Log.IndexOf("Cannot find codec matching"), 5);
             Assert.Equal(Color.Red, outputBox.SelectionColor);
         }
 
