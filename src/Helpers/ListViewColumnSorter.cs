@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -45,12 +46,11 @@ namespace Helpers
                 case "number":
                     try
                     {
-                        // Every non-digit is dropped, so "1.5 MB" compares as 15 and "-3" as 3.
-                        // Text with no digits becomes "", which fails conversion, and that pair is
-                        // treated as equal.
-                        var firstNumber = Regex.Replace(listviewX.SubItems[ColumnToSort].Text, @"[\D]", "");
-                        var secondNumber = Regex.Replace(listviewY.SubItems[ColumnToSort].Text, @"[\D]", "");
-                        compareResult = ObjectCompare.Compare(Convert.ToDecimal(firstNumber), Convert.ToDecimal(secondNumber));
+                        // All but digits, point and sign is dropped, so "1.5 MB" compares as 1.5.
+                        // Text with no digits fails conversion, and that pair is treated as equal.
+                        var firstNumber = Regex.Replace(listviewX.SubItems[ColumnToSort].Text, @"[^\d.-]", "");
+                        var secondNumber = Regex.Replace(listviewY.SubItems[ColumnToSort].Text, @"[^\d.-]", "");
+                        compareResult = ObjectCompare.Compare(Convert.ToDecimal(firstNumber, CultureInfo.InvariantCulture), Convert.ToDecimal(secondNumber, CultureInfo.InvariantCulture));
                     }
                     catch (InvalidCastException) { } // if input string cannot be treated as a number, fail silently
                     catch (FormatException) { }

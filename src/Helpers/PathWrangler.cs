@@ -86,7 +86,7 @@ namespace Helpers
         {
             // Keeps the trailing separator and the original slash style, e.g. "C:\x\a.mp4" gives
             // "C:\x\".
-            return path.Replace(GetFilename(path), "");
+            return path.Substring(0, path.Length - GetFilename(path).Length);
         }
 
         public static string EnsureTrailingSlash(string path)

@@ -523,7 +523,7 @@ namespace sMooVePoD
                     appName = "sox";
                     processStatus = soxRun(appName, fileCount);
                     if (Settings.Default.deleteAudioTemp)
-                        DeleteTempFile("audiodump.wav");
+                        DeleteTempFile(Settings.Default.workingDir + "audiodump.wav");
                 }
 
                 //Respeed video
@@ -539,7 +539,7 @@ namespace sMooVePoD
                     appName = "mPlayer";
                     processStatus = mPlayerFramesExport(appName, fileCount);
                     if (Settings.Default.deleteVideoTemp)
-                        DeleteTempFile("temp.avi");
+                        DeleteTempFile(Settings.Default.workingDir + "temp.avi");
                 }
 
                 //Convert images
@@ -933,9 +933,8 @@ namespace sMooVePoD
                     outputBmpPath += ".bmp";
 
                     //convert the image and save it
-                    Image img = Image.FromFile(inputImagePath);
-                    img.Save(outputBmpPath, ImageFormat.Bmp);
-                    img.Dispose();
+                    using (Image img = Image.FromFile(inputImagePath))
+                        img.Save(outputBmpPath, ImageFormat.Bmp);
 
                     //delete the old file
                     File.Delete(inputImagePath);
