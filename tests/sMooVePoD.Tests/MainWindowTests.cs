@@ -67,6 +67,9 @@ namespace sMooVePoD.Tests
             string folder = Path.Combine(Ui.Home, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "e f.avi"), "");
+            // The dialog opens in the last folder; left empty, Mono's dialog goes to the folder it
+            // remembers for this user, which may be gone.
+            Settings.Default.lastDir = Ui.Home;
             Dialogs dialogs = new Dialogs(dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = Path.Combine(folder, "e f.avi");
