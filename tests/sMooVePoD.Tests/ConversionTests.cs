@@ -86,6 +86,16 @@ namespace sMooVePoD.Tests
             return dialogs;
         }
 
+        // Clicks Start, then Abort once the run has reached the given point, and pumps until it has ended.
+        private void AbortWhen(Func<bool> reached)
+        {
+            BackgroundWorker worker = Ui.Get<BackgroundWorker>(form, "processWorker");
+            Ui.Get<Button>(form, "startButton").PerformClick();
+            Ui.Pump(reached);
+            Ui.Get<Button>(form, "abortButton").PerformClick();
+            Ui.Pump(() => !worker.IsBusy);
+        }
+
         // The parts the mv_encoder stand-in wrote into the movie, by name.
         private static Dictionary<string, byte[]> Parts(string mvpd)
         {
@@ -164,11 +174,7 @@ namespace sMooVePoD.Tests
         public void AbortDuringAStepCancelsAndCleansUp()
         {
             Ui.Drop(form, MakeVideo("long.avi", 600));
-            BackgroundWorker worker = Ui.Get<BackgroundWorker>(form, "processWorker");
-            Ui.Get<Button>(form, "startButton").PerformClick();
-            Ui.Pump(() => Status(0) == "Converting frames...");
-            Ui.Get<Button>(form, "abortButton").PerformClick();
-            Ui.Pump(() => !worker.IsBusy);
+            AbortWhen(() => Status(0) == "Converting frames...");
 
             Assert.Equal("Cancelled", Status(0));
             Assert.Contains("Process cancelled by user.", Log);
@@ -229,11 +235,7 @@ namespace sMooVePoD.Tests
 
             // Ignore goes on to the audio export; the run is then aborted there.
             dialogs = new Dialogs { Answer = "Ignore" };
-            BackgroundWorker worker = Ui.Get<BackgroundWorker>(form, "processWorker");
-            Ui.Get<Button>(form, "startButton").PerformClick();
-            Ui.Pump(() => Log.Contains("Continuing despite low disk space."));
-            Ui.Get<Button>(form, "abortButton").PerformClick();
-            Ui.Pump(() => !worker.IsBusy);
+            AbortWhen(() => Log.Contains("Continuing despite low disk space."));
             dialogs.Dispose();
             Assert.Single(dialogs.Seen);
             Assert.Equal("Cancelled", Status(0));
