@@ -88,7 +88,7 @@ namespace sMooVePoD
             this.websiteBt.TabIndex = 2;
             this.websiteBt.Text = "Go to Website";
             this.websiteBt.UseVisualStyleBackColor = true;
-            this.websiteBt.Click += new System.EventHandler(this.downloadBt_Click);
+            this.websiteBt.Click += new System.EventHandler(this.websiteBt_Click);
             // 
             // closeBt
             // 
@@ -124,7 +124,7 @@ namespace sMooVePoD
             this.downloadBt.TabIndex = 1;
             this.downloadBt.Text = "Download Now";
             this.downloadBt.UseVisualStyleBackColor = true;
-            this.downloadBt.Click += new System.EventHandler(this.downloadBt_Click_1);
+            this.downloadBt.Click += new System.EventHandler(this.downloadBt_Click);
             // 
             // UpdatesForm
             // 
@@ -174,18 +174,17 @@ namespace sMooVePoD
         }
 
         /// <summary>
-        /// Wired to the "Go to Website" button, not the download button; opens
-        /// GlobalStrings.WebSite through the shell.
+        /// Opens GlobalStrings.WebSite through the shell.
         /// </summary>
-        private void downloadBt_Click(object sender, EventArgs e)
+        private void websiteBt_Click(object sender, EventArgs e)
         {
             Process.Start(GlobalStrings.WebSite);
         }
 
         /// <summary>
-        /// Wired to "Download Now"; hands downloadURL to the shell.
+        /// Hands downloadURL to the shell.
         /// </summary>
-        private void downloadBt_Click_1(object sender, EventArgs e)
+        private void downloadBt_Click(object sender, EventArgs e)
         {
             Process.Start(downloadURL);
         }
