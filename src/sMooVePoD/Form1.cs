@@ -670,7 +670,7 @@ namespace sMooVePoD
             //get relevant vars
             decimal freeSpace = (decimal)SystemWrangler.GetFreeSpace
                 (Directory.GetDirectoryRoot(Settings.Default.workingDir));
-            decimal oneImageSize = (decimal)GetImageByteSize();
+            decimal oneImageSize = GetImageByteSize();
             decimal framecount = (decimal)lengthInSeconds *
                 Convert.ToDecimal(Settings.Default.fpsBoxText);
             decimal framesSize = oneImageSize * framecount;
@@ -944,7 +944,7 @@ namespace sMooVePoD
                     statusBarRefresher += 1;
 
                     // Set progress percentage
-                    int percentage = (int)(((double)currentFrame / (double)fileNames.Length) * 100);
+                    int percentage = (int)(((double)currentFrame / fileNames.Length) * 100);
                     SetProgress(percentage);
                 }
             }
